@@ -62,27 +62,24 @@ namespace LogoScriptIDE
         }
         private List<string> ColorSettingArr()
         {
-            List<string> List = new List<string>()
+            return new List<string>()
             {
                 "BackGround","BreakPoint","CurrentLine","ErrorLine","LineNumber","PauseArrow","PauseLine","StackLine"
             };
-            return List;
         }
         private List<string> HighLightSettingArr()
         {
-            List<string> List = new List<string>()
+            return new List<string>()
             {
                 "Comment","String","KeyWord","Function","Digit"
             };
-            return List;
         }
         private List<string> StyleArr()
         {
-            List<string> strList = new List<string>()
+            return new List<string>()
             {
                 "Custom","Default","Pascal","Desert"
             };
-            return strList;
         }
         #endregion
 
@@ -308,8 +305,7 @@ namespace LogoScriptIDE
 
         private Brush ColorToBrush(Color color)
         {
-            Brush brush = new SolidColorBrush(color);
-            return brush;
+            return new SolidColorBrush(color);
         }
         private bool ItalicToBool(FontStyle e)
         {
