@@ -194,13 +194,13 @@ namespace LogoScriptIDE
         private void SelectedItemChanged(EditorWindow.Config config)
         {
             ui_TextSize.SelectedItem = (from m in TextSizeArr()
-                                        where m.ToString() == config.TextSize.ToString()
+                                        where m == config.TextSize
                                         select m).Single();
             ui_TextFont.SelectedItem = (from m in System.Windows.Media.Fonts.SystemFontFamilies
                                         where m.ToString().ToLower() == config.TextFont.ToLower()
                                         select m).Single();
             ui_IndentionSize.SelectedItem = (from m in IndentionSizeArr()
-                                             where m.ToString()==config.IndentionSize.ToString()
+                                             where m == config.IndentionSize
                                              select m).Single();
             
             // Setting IsChecked in code does not raise Click, so these three lines leave ui_style
@@ -211,7 +211,7 @@ namespace LogoScriptIDE
             ui_TextBold.IsChecked = BoldToBool(config.TextWeight);
 
             TestLabel.FontFamily = ui_TextFont.SelectedItem as FontFamily;
-            TestLabel.FontSize = Double.Parse(ui_TextSize.SelectedItem.ToString());
+            TestLabel.FontSize = (int)ui_TextSize.SelectedItem;
             TestLabel.FontStyle = BoolToItalic(ui_TextItalic.IsChecked.Value);
             TestLabel.FontWeight = BoolToBold(ui_TextBold.IsChecked.Value);
             TestLabel.Foreground = ColorToBrush(config.TextColor);
@@ -252,7 +252,7 @@ namespace LogoScriptIDE
         }
         private void ui_TextSize_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            TestLabel.FontSize = Double.Parse(ui_TextSize.SelectedItem.ToString());
+            TestLabel.FontSize = (int)ui_TextSize.SelectedItem;
             ui_style.SelectedIndex = 0;
         }
         private void ui_TextItalic_Click(object sender, RoutedEventArgs e)
@@ -415,13 +415,11 @@ namespace LogoScriptIDE
         /// </summary>
         private void ApplyButton_Click(object sender, RoutedEventArgs e)
         {
-            // int.Parse works here because the items are the ints from TextSizeArr, and their text
-            // form parses back to the same number.
-            myconfig.TextSize = int.Parse(ui_TextSize.SelectedValue.ToString());
+            myconfig.TextSize = (int)ui_TextSize.SelectedValue;
             // Stores the family's ToString() text. SelectedItemChanged must be able to find it
             // again among the system families, or reopening the dialog throws.
             myconfig.TextFont = ui_TextFont.SelectedItem.ToString();
-            myconfig.IndentionSize = int.Parse(ui_IndentionSize.SelectedItem.ToString());
+            myconfig.IndentionSize = (int)ui_IndentionSize.SelectedItem;
             myconfig.ShowLineNumber = ui_ShowLineNumber.IsChecked.Value;
             myconfig.TextStyle = BoolToItalic(ui_TextItalic.IsChecked.Value);
             myconfig.TextWeight = BoolToBold(ui_TextBold.IsChecked.Value);
