@@ -95,7 +95,7 @@ namespace LogoScriptIDE
         {
             ui_TextSize.ItemsSource = TextSizeArr();
             ui_IndentionSize.ItemsSource = IndentionSizeArr();
-            ui_TextFont.ItemsSource = from m in System.Windows.Media.Fonts.SystemFontFamilies
+            ui_TextFont.ItemsSource = from m in Fonts.SystemFontFamilies
                                       orderby m.ToString()
                                       select m;
 
@@ -196,7 +196,7 @@ namespace LogoScriptIDE
             ui_TextSize.SelectedItem = (from m in TextSizeArr()
                                         where m == config.TextSize
                                         select m).Single();
-            ui_TextFont.SelectedItem = (from m in System.Windows.Media.Fonts.SystemFontFamilies
+            ui_TextFont.SelectedItem = (from m in Fonts.SystemFontFamilies
                                         where m.ToString().ToLower() == config.TextFont.ToLower()
                                         select m).Single();
             ui_IndentionSize.SelectedItem = (from m in IndentionSizeArr()
@@ -337,7 +337,7 @@ namespace LogoScriptIDE
         /// Converts a Windows Forms colour to a WPF colour by copying all four channels, alpha
         /// included, one by one.
         /// </summary>
-        private Color TransColorDialogResult(System.Windows.Forms.ColorDialog colorDialog)
+        private Color TransColorDialogResult(WinForm.ColorDialog colorDialog)
         {
             Color color = new Color();
             color.R = colorDialog.Color.R;
