@@ -86,7 +86,7 @@ namespace LogoScriptIDE
         #region Initialization
         /// <summary>
         /// Fills every list before selecting anything. The colour and highlight lists must have a
-        /// selection before SelectedItemChanged runs, because the preview helpers call
+        /// selection before ShowConfig runs, because the preview helpers call
         /// SelectedItem.ToString() and would throw on null. The style list is set to index 0
         /// ("Custom") last, so opening the dialog keeps the loaded values instead of applying a
         /// built-in scheme.
@@ -107,7 +107,7 @@ namespace LogoScriptIDE
             ui_HighlightSetting.SelectedIndex = 0;
             // Shows whatever config LoadConfig supplied, so LoadConfig must be called before the
             // window is first loaded.
-            SelectedItemChanged(myconfig);
+            ShowConfig(myconfig);
 
             // The built-in schemes are only filled here. Choosing Pascal or Desert before Loaded
             // would show blank configs.
@@ -131,7 +131,7 @@ namespace LogoScriptIDE
             myconfig = config;
         }
         /// <summary>
-        /// Both schemes must set every field that SelectedItemChanged reads and all five highlight
+        /// Both schemes must set every field that ShowConfig reads and all five highlight
         /// keys. A missing key would throw when the scheme is chosen. TextSize, IndentionSize and
         /// TextFont must also fall within the lists the combo boxes offer.
         /// </summary>
@@ -191,7 +191,7 @@ namespace LogoScriptIDE
         /// to 30, IndentionSize 1 to 8, and TextFont must name an installed font family. The font
         /// match ignores case, for example "courier new" matches "Courier New".
         /// </summary>
-        private void SelectedItemChanged(EditorWindow.Config config)
+        private void ShowConfig(EditorWindow.Config config)
         {
             ui_TextSize.SelectedItem = (from m in TextSizeArr()
                                         where m == config.TextSize
@@ -291,9 +291,9 @@ namespace LogoScriptIDE
             int tem_Index = ui_style.SelectedIndex;
             switch (ui_style.SelectedValue.ToString())
             {
-                case "Default": SelectedItemChanged(defaultConfig); break;
-                case "Pascal":SelectedItemChanged(pascalStyleConfig);break;
-                case "Desert": SelectedItemChanged(desertStyleConfig); break;
+                case "Default": ShowConfig(defaultConfig); break;
+                case "Pascal":ShowConfig(pascalStyleConfig);break;
+                case "Desert": ShowConfig(desertStyleConfig); break;
             }
             // Putting the index back raises SelectionChanged again, which reapplies the same
             // scheme. The combo values are already equal at that point, so nothing else changes.
@@ -307,28 +307,28 @@ namespace LogoScriptIDE
         {
             return new SolidColorBrush(color);
         }
-        private bool ItalicToBool(FontStyle e)
+        private bool ItalicToBool(FontStyle style)
         {
-            if (e == FontStyles.Normal)
+            if (style == FontStyles.Normal)
                 return false;
             else 
             return true;
         }
-        private FontStyle BoolToItalic(bool e)
+        private FontStyle BoolToItalic(bool italic)
         {
-            if (e)
+            if (italic)
                 return FontStyles.Italic;
             return FontStyles.Normal;
         }
-        private bool BoldToBool(FontWeight e)
+        private bool BoldToBool(FontWeight weight)
         {
-            if (e == FontWeights.Normal)
+            if (weight == FontWeights.Normal)
                 return false;
             return true;
         }
-        private FontWeight BoolToBold(bool e)
+        private FontWeight BoolToBold(bool bold)
         {
-            if (e)
+            if (bold)
                 return FontWeights.Bold;
                 return FontWeights.Normal;
 
@@ -416,7 +416,7 @@ namespace LogoScriptIDE
         private void ApplyButton_Click(object sender, RoutedEventArgs e)
         {
             myconfig.TextSize = (int)ui_TextSize.SelectedValue;
-            // Stores the family's ToString() text. SelectedItemChanged must be able to find it
+            // Stores the family's ToString() text. ShowConfig must be able to find it
             // again among the system families, or reopening the dialog throws.
             myconfig.TextFont = ui_TextFont.SelectedItem.ToString();
             myconfig.IndentionSize = (int)ui_IndentionSize.SelectedItem;
